@@ -1,6 +1,7 @@
+extern alias ZenbeNexLib;
 using System;
 using System.Runtime.InteropServices;
-using ZenbeNex;
+using ZenbeNexLib::ZenbeNex;
 /// <summary>
 /// All methods convert between null-terminated ANSI byte strings and .NET strings using the system
 /// default code page. Characters in a reply that the code page cannot represent are replaced during
