@@ -243,6 +243,28 @@ public unsafe class ChatJobTests : ChatTestBase
         var (user, ech) = OpenChat();
         Assert.Equal("Thank you for contacting support.", Reply(zenbeNex.GetAutoCloseContent(Ansi(user), Ansi(ech))));
     }
+
+    [Fact]
+    public void ScreenCapture_IsRefusedByTheCaptureLibrary()
+    {
+        var (user, ech) = OpenChat();
+        Assert.Equal("2", Reply(zenbeNex.ScreenCapture(Ansi(user), Ansi(ech))));
+        Assert.Equal("[]", Agent("Inbox?ech=" + ech));
+    }
+
+    [Fact]
+    public void RemoteControl_OpensTheSessionsPackage()
+    {
+        var (user, ech) = OpenChat();
+        Assert.Equal(URL + "Rts/RtsClient_" + ech + ".exe", Reply(zenbeNex.RemoteControl(Ansi(user), Ansi(ech))));
+    }
+
+    [Fact]
+    public void FileTransfer_OpensTheOffLinePage()
+    {
+        var (user, ech) = OpenChat();
+        Assert.Equal(URL + "OffLine/", Reply(zenbeNex.FileTransfer(Ansi(user), Ansi(ech))));
+    }
 }
 
 /// <summary>
