@@ -74,7 +74,6 @@ namespace ZenbeNex
                 Model.ChatQueue queue = new Model.ChatQueue();
                 queue.QueueID = queueID;
                 queue.GroupID = groupID;
-                queue.StartDate = DateTime.Now;
                 queues[queueID] = queue;
             }
             return queueID;

@@ -316,7 +316,6 @@ class Program
         entry.Queue.QueueID = (entries.Count + 1).ToString();
         entry.Queue.GroupID = groupID;
         entry.Queue.State = QueueState.NewAdded;
-        entry.Queue.StartDate = DateTime.Now;
         entry.Session.QueueId = entry.Queue.QueueID;
         entry.Session.GroupId = int.Parse(groupID);
         entry.Session.EuId = user.Id;
