@@ -405,9 +405,10 @@ namespace ZenbeNex
         public static string SendTXTMsg(string spId, string msg, string eCharacterId, string euId, bool BSystem, string MsgTime, int msgNumber)
         {
             string strBSystem = BSystem ? "1" : "0";
+            string strEncryptMsg = DESEncrypt.Encrypt(msg);
 
             string postPara = "{0}|{1}|{2}|{3}|{4}|{5}|{6}";
-            postPara = string.Format(postPara, spId, msg, eCharacterId, euId, strBSystem, msgNumber, MsgTime);
+            postPara = string.Format(postPara, spId, strEncryptMsg, eCharacterId, euId, strBSystem, msgNumber, MsgTime);
             postPara = DESEncrypt.Encrypt(postPara);
             string url = CommParameterURL.SendTXTMsgURL;
             string strPage = "";

@@ -189,12 +189,11 @@ class Program
                 return entry == null ? "" : JsonConvert.SerializeObject(entry.Session);
 
             case "SendTXTMsg":
-                // spId|msg|eCharacterId|euId|bSystem|msgNumber|MsgTime, where msg may hold '|'
-                int n = f.Length;
-                ChatRecord text = Receive(f[n - 5], ChatFlag.Text, string.Join("|", f, 1, n - 6));
+                // spId|DES(msg)|eCharacterId|euId|bSystem|msgNumber|MsgTime
+                ChatRecord text = Receive(f[2], ChatFlag.Text, DESEncrypt.Decrypt(f[1]));
                 if (text == null) { return "-2"; }
-                text.BSystem = f[n - 3] == "1";
-                text.CrId = int.Parse(f[n - 2]);
+                text.BSystem = f[4] == "1";
+                text.CrId = int.Parse(f[5]);
                 return "0";
 
             case "SendImageMsg":
