@@ -71,7 +71,7 @@ namespace ZenbeNex
         /// </summary>
         public static void InitDLL()
         {
-            dll = new DllInvoke("E:\\work\\NORMERIX\\3.1.31\\WebServer\\Source\\Talronix_V115\\ZenbeNexDLLDemo\\NiuNiuCapture.dll");
+            dll = new DllInvoke(System.Environment.CurrentDirectory + "\\NiuNiuCapture.dll");
 
             // Each export is looked up by name. If the library did not load or an export is
             // absent, the pointer is zero and GetDelegateForFunctionPointer throws, so InitDLL
