@@ -260,8 +260,8 @@ namespace ZenbeNex.Model
         /// </summary>
         public string Mobile
         {
-            get { return _Mobile; }
-            set { _Mobile = value; }
+            get { return base.Mobile; }
+            set { base.Mobile = value; }
         }
 
         /// <summary>
