@@ -119,8 +119,8 @@ namespace ZenbeNex
         public static void StartOtherProcess(string processName, string para, string RootPath)
         {
            // Start launches the program and returns at once without waiting for it. The Process
-           // object is not disposed here, so its handle stays open until the object is finalized.
-           Process myProcess = new Process();
+           // object is disposed when this method returns, which closes its handle.
+           using Process myProcess = new Process();
 
 
             // The started program sees RootPath as its current directory, so relative paths inside
