@@ -25,7 +25,7 @@ namespace ZenbeNex
         /// unlike the attribute-less delegates in ScreenCaptureClass.
         /// </summary>
         [ComVisible(false), UnmanagedFunctionPointer(CallingConvention.Winapi, CharSet = CharSet.Unicode)]
-        private delegate int FnInitCaptureParam(int flag, UInt64 flagvalue);
+        private delegate int FnInitCaptureParam(ExtendFlagTypeEnum flag, UInt64 flagvalue);
 
         [ComVisible(false), UnmanagedFunctionPointer(CallingConvention.Winapi, CharSet = CharSet.Unicode)]
         private delegate int FnStartScreenCapture(string szAuth, string szDefaultSavePath, CaptureCallBackDelegate pCallBack, UInt64 hWndNotice, UInt32 noticeMsg);
@@ -77,14 +77,14 @@ namespace ZenbeNex
             //初始化参数
             if (gl_InitCaptureParam != null)
             {
-                gl_InitCaptureParam(1, 2);//Pensize
-                gl_InitCaptureParam(2, 0);//DrawType 0-矩形；1-直线
-                gl_InitCaptureParam(3, GetRGBulong(255, 0, 0));//TrackColor
-                gl_InitCaptureParam(4, GetRGBulong(0, 174, 255));//EditBorderColor
+                gl_InitCaptureParam(ExtendFlagTypeEnum.emPensize, 2);
+                gl_InitCaptureParam(ExtendFlagTypeEnum.emDrawType, 0);//0-矩形；1-直线
+                gl_InitCaptureParam(ExtendFlagTypeEnum.emTrackColor, GetRGBulong(255, 0, 0));
+                gl_InitCaptureParam(ExtendFlagTypeEnum.emEditBorderColor, GetRGBulong(0, 174, 255));
                 // The value is passed through unchanged; the range the native library accepts is
                 // set by the library, not here.
-                gl_InitCaptureParam(5, 240);//半透明
-                gl_InitCaptureParam(6, 1);//WindowAware
+                gl_InitCaptureParam(ExtendFlagTypeEnum.emTransparent, 240);//半透明
+                gl_InitCaptureParam(ExtendFlagTypeEnum.emWindowAware, 1);
             }
 
 

@@ -16,8 +16,7 @@ namespace ZenbeNex
         private delegate string CaptureCallBackDelegate(int nType, int x, int y, int width, int height, string szInfo);
 
         /// <summary>
-        /// Codes passed as the flag argument of InitCaptureParam. InitDLL passes the literal
-        /// numbers 1 to 6, which correspond to the first six names here.
+        /// Codes passed as the flag argument of InitCaptureParam; InitDLL sets the first six.
         /// </summary>
         private enum ExtendFlagTypeEnum
         {
@@ -53,7 +52,7 @@ namespace ZenbeNex
         /// <param name="height"></param>
         /// <returns></returns>
         private delegate int StartScreenCapture(string szDefaultSavePath, CaptureCallBackDelegate pCallBack, UInt64 hWndNotice, UInt32 noticeMsg, UInt64 hwndHideWhenCapture, Int32 autoCapture, Int32 x, Int32 y, Int32 width, Int32 height);
-        private delegate int InitCaptureParam(int flag, UInt64 flagvalue);
+        private delegate int InitCaptureParam(ExtendFlagTypeEnum flag, UInt64 flagvalue);
         private delegate int InitScreenCapture(string szAuth);
 
         /// <summary>
@@ -82,14 +81,14 @@ namespace ZenbeNex
 
             // Authorisation is sent first, before any drawing parameter is set.
             initScreenCapture("CAPTURE_AUTH_PLACEHOLDER");
-            initCapture(1, 2);//Pensize
-            initCapture(2, 0);//DrawType
+            initCapture(ExtendFlagTypeEnum.emPensize, 2);
+            initCapture(ExtendFlagTypeEnum.emDrawType, 0);
             // Example: (255, 0, 0) gives ToArgb() = -65536 (0xFFFF0000). The unchecked cast to
             // UInt64 sign-extends this to 0xFFFFFFFFFFFF0000.
-            initCapture(3, GetRGBulong(255, 0, 0));//TrackColor
-            initCapture(4, GetRGBulong(0, 174, 255));//EditBorderColor
-            initCapture(5, 240);//Transparent
-            initCapture(6, 1);//WindowAware
+            initCapture(ExtendFlagTypeEnum.emTrackColor, GetRGBulong(255, 0, 0));
+            initCapture(ExtendFlagTypeEnum.emEditBorderColor, GetRGBulong(0, 174, 255));
+            initCapture(ExtendFlagTypeEnum.emTransparent, 240);
+            initCapture(ExtendFlagTypeEnum.emWindowAware, 1);
 
             // This guard stops a repeated InitDLL call from subscribing the handler again, which
             // would make every native callback run it twice.
