@@ -339,7 +339,7 @@ namespace ZenbeNex
         private static string Open(string url)
         {
             IntPtr result = shell.ShellExecute(IntPtr.Zero, "open", url, "", "", shell.ShowWindowCommands.SW_SHOWNORMAL);
-            if ((long)result <= 32)
+            if (result <= 32)
             {
                 LoggerBase.Logger.WarnFormat("ShellExecute failed. url:{0},result:{1}", url, result);
                 return "-1";

@@ -49,7 +49,7 @@ namespace ZenbeNex
             System.IntPtr api = GetProcAddress(hLib, APIName);
             // A zero pointer (from a missing export or an unloaded library) makes
             // GetDelegateForFunctionPointer throw ArgumentNullException.
-            return (System.Delegate)Marshal.GetDelegateForFunctionPointer(api, t);
+            return Marshal.GetDelegateForFunctionPointer(api, t);
         }
     }
 }

@@ -134,7 +134,7 @@ namespace ZenbeNex
             // success case uses.
             if (gl_StartScreenCapture == null) { return 0; }
             // The authorisation string is sent with every call rather than once at load time.
-            return (int)gl_StartScreenCapture("CAPTURE_AUTH_PLACEHOLDER", szDefaultSavePath, null, hWndNotice, noticeMsg);
+            return gl_StartScreenCapture("CAPTURE_AUTH_PLACEHOLDER", szDefaultSavePath, null, hWndNotice, noticeMsg);
         }
 
         /// <summary>
