@@ -123,7 +123,7 @@ public abstract unsafe class ChatTestBase
 }
 
 /// <summary>
-/// One test a job of ZenbeNex.
+/// One test for each method of ZenbeNex.
 /// </summary>
 [Collection("chat server")]
 public unsafe class ChatJobTests : ChatTestBase
@@ -268,7 +268,7 @@ public unsafe class ChatJobTests : ChatTestBase
 }
 
 /// <summary>
-/// The rules that the jobs rest on.
+/// The rules that those methods rest on.
 /// </summary>
 [Collection("chat server")]
 public unsafe class ChatRuleTests : ChatTestBase

@@ -15,7 +15,7 @@ namespace ZenbeNex.Model
     }
 
     /// <summary>
-    /// 会话状态 of either side of a session; the server names no member that a job reads
+    /// 会话状态 of either side of a session; the server names no member that the library reads
     /// </summary>
     enum ChatSessionState
     {
@@ -43,28 +43,28 @@ namespace ZenbeNex.Model
     }
 
     /// <summary>
-    /// 消息的方向类型; no job reads a member
+    /// 消息的方向类型; the library reads no member
     /// </summary>
     enum ChatDirection
     {
     }
 
     /// <summary>
-    /// 座席的服务状态; no job reads a member
+    /// 座席的服务状态; the library reads no member
     /// </summary>
     enum SpStatusType
     {
     }
 
     /// <summary>
-    /// 服务器端的状态; no job reads a member
+    /// 服务器端的状态; the library reads no member
     /// </summary>
     enum WebStatusType
     {
     }
 
     /// <summary>
-    /// 终端的服务状态; no job reads a member
+    /// 终端的服务状态; the library reads no member
     /// </summary>
     enum EuStatusType
     {
